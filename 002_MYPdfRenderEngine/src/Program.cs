@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using PdfiumPrinter;
 using System;
 using System.Drawing.Printing;
+using static System.Drawing.Printing.PrinterSettings;
 using System.Text;
 
 namespace MYPdfRenderEngine
