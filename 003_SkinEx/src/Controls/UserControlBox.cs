@@ -188,9 +188,10 @@ namespace SkinEx.Controls
         /// </summary>
         public void HideMinMaxButton()
         {
-            // Needs at least five items, so it is only valid after OnLoad with ShowButtonModel 0
-            // or 1; with 2 only three items exist and this throws.
-            listBoxEx1.Items[4].Visible = listBoxEx1.Items[3].Visible = false;
+            // Hides the min or max button and the divider, leaving admin, price and close as
+            // ShowButtonModel 2 does. Needs at least four items, so it is only valid after OnLoad
+            // with ShowButtonModel 0 or 1; with 2 only three items exist and this throws.
+            listBoxEx1.Items[3].Visible = listBoxEx1.Items[2].Visible = false;
         }
 
         /// <summary>
