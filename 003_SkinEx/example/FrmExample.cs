@@ -1,13 +1,15 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using DaldaVex;
 using SkinEx.Controls;
 using SkinEx.Forms;
 
 namespace SkinEx.Example
 {
     /// <summary>
-    /// A window built from SkinEx: its control box, search box, account and a few styled controls.
+    /// A window built from SkinEx: its control box, search box, account, a few styled controls,
+    /// and buttons that open SkinEx's message boxes and notices.
     /// </summary>
     public class FrmExample : FrmBase
     {
@@ -23,12 +25,16 @@ namespace SkinEx.Example
                 controlBox.ParentChange();
             };
             controlBox.CloseClick += (s, e) => Close();
+            controlBox.PriceClick += (s, e) => MessageBoxEx.Show("已提交", this, 2);
             UserSearch search = new UserSearch { Location = new Point(10, 60), WateText = "搜索打印文件" };
             LabelEx label = new LabelEx { Location = new Point(20, 120), AutoSize = true, Text = "份数" };
             TextBoxEx copies = new TextBoxEx { Location = new Point(70, 117), Width = 60, Text = "1" };
             ProgressBarEx progress = new ProgressBarEx { Location = new Point(20, 160), Width = 250 };
             ButtonEx print = new ButtonEx { Location = new Point(20, 200), Text = "打 印" };
-            Controls.AddRange(new Control[] { account, controlBox, search, label, copies, progress, print });
+            print.Click += (s, e) => MessageBoxEx.Show("选择了 " + MessageBoxEx.ShowDialog("打印完成", MessageBoxButtons.YesNoCancel), this, 2);
+            ButtonEx error = new ButtonEx { Location = new Point(120, 200), Text = "出 错" };
+            error.Click += (s, e) => MessageBoxEx.Show("选择了 " + MessageBoxEx.ShowErrorDialog("打印机缺纸"), this, 2);
+            Controls.AddRange(new Control[] { account, controlBox, search, label, copies, progress, print, error });
         }
 
         [STAThread]

@@ -33,6 +33,7 @@ namespace DSkin.Forms
         public DSkinForm()
         {
             FormBorderStyle = FormBorderStyle.None;
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
         }
 
         public override Rectangle DisplayRectangle
