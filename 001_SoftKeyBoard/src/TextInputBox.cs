@@ -126,7 +126,8 @@ namespace SoftKeyBoard
 
         /// <summary>
         /// A key shows its …标准 image, and its …激活 image while the mouse is pressed on it. A
-        /// Label takes no focus, so the caret stays in the text box.
+        /// Label takes no focus, so the caret stays in the text box. A quick second press comes as
+        /// DoubleClick instead of Click, so both do the key's work.
         /// </summary>
         private Label CreateKey(string name, Action press)
         {
@@ -161,6 +162,7 @@ namespace SoftKeyBoard
             key.MouseDown += (s, e) => key.Image = Res(key.Tag + "激活");
             key.MouseUp += (s, e) => key.Image = Res(key.Tag + "标准");
             key.Click += (s, e) => press();
+            key.DoubleClick += (s, e) => press();
             return key;
         }
 

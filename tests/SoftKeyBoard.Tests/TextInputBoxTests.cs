@@ -45,16 +45,22 @@ namespace SoftKeyBoard.Tests
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
         }
 
-        /// <summary>A mouse press and release on each key, as the mouse gives them.</summary>
+        /// <summary>
+        /// A mouse press and release on each key, as the mouse gives them: the second press of a
+        /// quick repeat comes with two clicks and raises DoubleClick, not Click.
+        /// </summary>
         private static void Press(Form box, params string[] names)
         {
+            string last = null;
             foreach (string name in names)
             {
                 Control key = Key(box, name);
-                MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+                bool again = name == last;
+                last = again ? null : name;
+                MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, again ? 2 : 1, 5, 5, 0);
                 Send(key, "OnMouseDown", mouse);
                 Send(key, "OnMouseUp", mouse);
-                Send(key, "OnClick", EventArgs.Empty);
+                Send(key, again ? "OnDoubleClick" : "OnClick", EventArgs.Empty);
             }
         }
 
