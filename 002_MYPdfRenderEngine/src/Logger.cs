@@ -9,6 +9,9 @@ namespace MYPdfRenderEngine
     {
         public static string strDicPath = "";
 
+        // Shared by every call, so two threads never open a log file at the same time.
+        private static readonly object logLock = new object();
+
         /// <summary>
         /// Log directory is a LOG folder beside the executable's directory, not inside it, and is
         /// created on first use of Logger.
@@ -62,11 +65,9 @@ namespace MYPdfRenderEngine
                 }
 
                 //加锁
-                using (FileStream fs = new FileStream(strFilePath, FileMode.Append))
+                lock (logLock)
                 {
-                    // The lock is on a stream created by this call, so no other call shares it and
-                    // it does not serialise separate writes.
-                    lock (fs)
+                    using (FileStream fs = new FileStream(strFilePath, FileMode.Append))
                     {
                         StreamWriter sw = new StreamWriter(fs);
 
@@ -118,9 +119,9 @@ namespace MYPdfRenderEngine
                 }
 
                 //加锁
-                using (FileStream fs = new FileStream(strFilePath, FileMode.Append))
+                lock (logLock)
                 {
-                    lock (fs)
+                    using (FileStream fs = new FileStream(strFilePath, FileMode.Append))
                     {
                         StreamWriter sw = new StreamWriter(fs);
 
@@ -211,9 +212,9 @@ namespace MYPdfRenderEngine
                 }
 
                 //加锁
-                using (FileStream fs = new FileStream(strFilePath, FileMode.Append))
+                lock (logLock)
                 {
-                    lock (fs)
+                    using (FileStream fs = new FileStream(strFilePath, FileMode.Append))
                     {
                         StreamWriter sw = new StreamWriter(fs);
 

@@ -32,9 +32,10 @@ namespace MYPdfRenderEngine
                     //当打印失败时，复制文件后重新打印
                     if (ret.Contains("-≠-"))
                     {
-                        // Inserts a random four-digit suffix before .pdf, e.g. a.pdf becomes
-                        // a_4821.pdf; the copy is overwritten if that name already exists.
-                        string newFilePath = printArg.FilePath.Replace(".pdf", string.Format("_{0}.pdf", new Random().Next(1000, 9999)));
+                        // Inserts a random four-digit suffix before the file's extension, e.g. a.pdf
+                        // becomes a_4821.pdf in the same folder; the copy is overwritten if that name
+                        // already exists.
+                        string newFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(printArg.FilePath), string.Format("{0}_{1}{2}", System.IO.Path.GetFileNameWithoutExtension(printArg.FilePath), new Random().Next(1000, 9999), System.IO.Path.GetExtension(printArg.FilePath)));
                         System.IO.File.Copy(printArg.FilePath, newFilePath, true);
 
                         if (System.IO.File.Exists(newFilePath))

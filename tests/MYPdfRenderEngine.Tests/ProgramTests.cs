@@ -87,6 +87,13 @@ namespace MYPdfRenderEngine.Tests
 
             Assert.StartsWith("error -≠-retry.pdf-≠-", output);
             Assert.Contains(Directory.GetFiles(Path.GetDirectoryName(path)), f => System.Text.RegularExpressions.Regex.IsMatch(Path.GetFileName(f), @"^retry_\d{4}\.pdf$"));
+
+            // An upper-case extension in a folder whose name holds .pdf gets its copy beside it.
+            string upper = Path.Combine(Path.GetDirectoryName(path), "scan.pdf", "RETRY.PDF");
+            Directory.CreateDirectory(Path.GetDirectoryName(upper));
+            File.Copy(path, upper);
+            Assert.StartsWith("error -≠-RETRY.PDF-≠-", Run(Arg(new { FileName = "RETRY.PDF", PrinterName = "NoSuchPrinter", FilePath = upper, Copies = 1 })));
+            Assert.Contains(Directory.GetFiles(Path.GetDirectoryName(upper)), f => System.Text.RegularExpressions.Regex.IsMatch(Path.GetFileName(f), @"^RETRY_\d{4}\.PDF$"));
         }
 
         [Fact]
@@ -119,6 +126,12 @@ namespace MYPdfRenderEngine.Tests
             Logger.Error();
             Logger.Alert();
             Assert.Equal(logs, new[] { Logger.ReadLog("info"), Logger.ReadLog("ERROR"), Logger.ReadLog("alert") });
+
+            // Lines logged by many threads at once are all kept.
+            string[] lines = Enumerable.Range(0, 40).Select(i => string.Format("parallel {0} {1:D2}", marker, i)).ToArray();
+            System.Threading.Tasks.Parallel.ForEach(lines, line => Logger.Info(line));
+            string info = Logger.ReadLog("info");
+            Assert.All(lines, line => Assert.Contains(line, info));
         }
     }
 }
