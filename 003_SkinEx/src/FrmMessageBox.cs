@@ -86,12 +86,12 @@ namespace SkinEx
                     this.AcceptButton = OKBtn;
                     break;
                 case MessageBoxButtons.OKCancel:
-                // YesNo gets the same two buttons and returns OK or Cancel, not Yes or No.
+                // YesNo gets the same two buttons, captioned 是 and 否, and returns Yes or No.
                 case MessageBoxButtons.YesNo:
 
                     ButtonEx OkBtn2 = new ButtonEx()
                     {
-                        Text = "确 定",
+                        Text = buttons == MessageBoxButtons.YesNo ? "是" : "确 定",
                         Size = btnSize,
                         BaseColor = System.Drawing.Color.FromArgb(255, 133, 2),
                         ForeColor = System.Drawing.Color.White,
@@ -102,7 +102,7 @@ namespace SkinEx
                     };
                     ButtonEx CancelBtn = new ButtonEx()
                     {
-                        Text = "取 消",
+                        Text = buttons == MessageBoxButtons.YesNo ? "否" : "取 消",
                         Size = btnSize,
                         BaseColor = System.Drawing.Color.Transparent,
                         ForeColor = System.Drawing.Color.Black,
@@ -121,11 +121,11 @@ namespace SkinEx
                     CancelBtn.Location = new Point(btnSize.Width + paddingWidth * 2, 0);
                     OkBtn2.Click += (ss, ee) =>
                     {
-                        this.DialogResult = System.Windows.Forms.DialogResult.OK;
+                        this.DialogResult = buttons == MessageBoxButtons.YesNo ? System.Windows.Forms.DialogResult.Yes : System.Windows.Forms.DialogResult.OK;
                     };
                     CancelBtn.Click += (ss, ee) =>
                     {
-                        this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                        this.DialogResult = buttons == MessageBoxButtons.YesNo ? System.Windows.Forms.DialogResult.No : System.Windows.Forms.DialogResult.Cancel;
                     };
                     this.AcceptButton = OkBtn2;
                     break;

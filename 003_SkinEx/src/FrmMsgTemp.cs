@@ -42,9 +42,9 @@ namespace SkinEx
             InitializeComponent();
             BackColor = Color.Transparent;
             this.ShowIcon = false;
-            buttonEx1.HoverColor = ColorTranslator.FromHtml("200, 0, 0, 0");
-            buttonEx1.PressColor = ColorTranslator.FromHtml("200, 0, 0, 0");
-            buttonEx1.BaseColor = ColorTranslator.FromHtml("200, 0, 0, 0");
+            buttonEx1.HoverColor = Color.FromArgb(200, 0, 0, 0);
+            buttonEx1.PressColor = Color.FromArgb(200, 0, 0, 0);
+            buttonEx1.BaseColor = Color.FromArgb(200, 0, 0, 0);
             buttonEx1.TextChanged += ButtonEx1_TextChanged;
             this.DuiBackgroundRender.RenderBorders = false;
             this.TopMost = true;

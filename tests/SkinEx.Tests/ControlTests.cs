@@ -195,14 +195,20 @@ namespace SkinEx.Tests
             button.IsSelected = false;
             Assert.Equal(new object[] { normal, Color.Black, Color.White }, new object[] { button.Image, button.ForeColor, button.BackColor });
 
-            // With no pressed values set, a selected button falls back to its hover image on enter
-            // and to its normal image and colours on leave.
+            // With no pressed values set, a selected button falls back to its normal image and
+            // colours on enter and on leave.
             DuiButtonEx plain = new DuiButtonEx { NormalImage = normal, HoverImage = hover, NormalForeColor = Color.Black, NormalBackColor = Color.White };
             plain.IsSelected = true;
             Send(plain, "OnMouseEnter", EventArgs.Empty);
-            Assert.Equal(new object[] { hover, Color.Black, Color.White }, new object[] { plain.Image, plain.ForeColor, plain.BackColor });
+            Assert.Equal(new object[] { normal, Color.Black, Color.White }, new object[] { plain.Image, plain.ForeColor, plain.BackColor });
             Send(plain, "OnMouseLeave", EventArgs.Empty);
             Assert.Same(normal, plain.Image);
+
+            // With no normal colours set, leaving restores the button's own border and back colours.
+            DuiButtonEx unset = new DuiButtonEx();
+            Send(unset, "OnMouseEnter", EventArgs.Empty);
+            Send(unset, "OnMouseLeave", EventArgs.Empty);
+            Assert.Equal(new object[] { Color.DodgerBlue, Color.Transparent }, new object[] { unset.BackgroundRender.BorderColor, unset.BackColor });
         }
 
         [Fact]

@@ -68,9 +68,9 @@ namespace SkinEx.Tests
             Assert.Equal(DialogResult.OK, Answer(() => MessageBoxEx.ShowDialog("打印完成", "标题", MessageBoxButtons.OKCancel, MessageBoxExIcon.Ok), "确 定"));
 
             Seen yesNo = new Seen();
-            Assert.Equal(DialogResult.OK, Answer(() => MessageBoxEx.ShowDialog("打印完成", MessageBoxButtons.YesNo), "确 定", yesNo));
-            Assert.Equal(new[] { "确 定", "取 消" }, yesNo.Buttons);
-            Assert.Equal(DialogResult.Cancel, Answer(() => MessageBoxEx.ShowDialog("打印完成", MessageBoxButtons.YesNo), "取 消"));
+            Assert.Equal(DialogResult.Yes, Answer(() => MessageBoxEx.ShowDialog("打印完成", MessageBoxButtons.YesNo), "是", yesNo));
+            Assert.Equal(new[] { "是", "否" }, yesNo.Buttons);
+            Assert.Equal(DialogResult.No, Answer(() => MessageBoxEx.ShowDialog("打印完成", MessageBoxButtons.YesNo), "否"));
         }
 
         [Fact]
@@ -140,6 +140,20 @@ namespace SkinEx.Tests
             Assert.NotSame(notice, MessageBoxEx.Entity);
             Assert.True(MessageBoxEx.Entity.Visible);
             Pump(1600);
+
+            // A culture whose list separator is not a comma builds the notice and message box too.
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                MessageBoxEx.Show("已提交", owner, 1);
+                Assert.True(MessageBoxEx.Entity.Visible);
+                Assert.Equal(DialogResult.OK, Answer(() => MessageBoxEx.ShowDialog("打印完成"), "确 定"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
             owner.Close();
         }
     }

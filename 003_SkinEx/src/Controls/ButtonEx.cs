@@ -22,9 +22,9 @@ namespace SkinEx.Controls
             this.Size = new Size(80, 30);
 
             // The string is read as comma-separated red, green and blue values.
-            BaseColor = ColorTranslator.FromHtml("247,247,247");
+            BaseColor = Color.FromArgb(247, 247, 247);
             ForeColor = Color.Black;
-            PressColor = ColorTranslator.FromHtml("237,246,251");
+            PressColor = Color.FromArgb(237, 246, 251);
         }
     }
 }

@@ -25,7 +25,7 @@ namespace SkinEx.Controls
             ColumnHeaderHoverBrush = brush;
             ColumnHeaderPressBrush = brush;
             HeaderFont = new Font("微软雅黑", 10f);
-            GridLineColor = ColorTranslator.FromHtml("242,245,253");
+            GridLineColor = Color.FromArgb(242, 245, 253);
 
             #endregion
 
@@ -34,8 +34,8 @@ namespace SkinEx.Controls
             HeaderForeColor = Color.Gray;
             DoubleItemsBackColor = Color.Transparent;
             // Hover and selected rows use the same light blue, so they look alike.
-            HoverItemsBackColor = ColorTranslator.FromHtml("230,246,255");
-            SelectedItemsBackColor = ColorTranslator.FromHtml("230,246,255");
+            HoverItemsBackColor = Color.FromArgb(230, 246, 255);
+            SelectedItemsBackColor = Color.FromArgb(230, 246, 255);
 
             VScrollBar.BackColor = Color.Transparent;
             HScrollBar.BackColor = Color.Transparent;

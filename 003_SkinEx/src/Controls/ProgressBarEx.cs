@@ -11,7 +11,7 @@ namespace SkinEx.Controls
         public ProgressBarEx()
         {
             ForeColors = new Color[] { Color.DodgerBlue};
-            BackColor = ColorTranslator.FromHtml("225,225,225");
+            BackColor = Color.FromArgb(225, 225, 225);
             Size = new Size(100, 20);
             Value = 50;
             IsDrawText = false;

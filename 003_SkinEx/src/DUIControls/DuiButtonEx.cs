@@ -108,12 +108,12 @@ namespace SkinEx.DUIControls
             Radius = 0;
             BackgroundRender.Radius = 0;
             BackgroundRender.RenderBorders = true;
-            BackgroundRender.BorderColor = Color.DodgerBlue;
+            NormalBorderColor = Color.DodgerBlue;
             Size = new Size(85, 35);
             BaseColor = Color.Transparent;
             ForeColor = Color.Black;
             PressColor = Color.Transparent;
-            BackColor = Color.Transparent;
+            NormalBackColor = Color.Transparent;
         }
 
 
@@ -130,9 +130,9 @@ namespace SkinEx.DUIControls
                 {
                     Image = PressedImage;
                 }
-                else if (HoverImage != null)
+                else if (NormalImage != null)
                 {
-                    Image = HoverImage;
+                    Image = NormalImage;
                 }
 
                 if (PressedForeColor != Color.Empty)

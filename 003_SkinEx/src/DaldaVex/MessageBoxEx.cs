@@ -50,10 +50,12 @@ namespace DaldaVex
                     Entity.StartPosition = FormStartPosition.Manual;
                     Entity.TopMost = true;
 
-                    // Centres the notice on the owner: for an owner at X=100, width 800 and a
-                    // notice width 200, X is 100 + 400 - 100 = 400.
-                    Entity.Location = new System.Drawing.Point(control.Location.X + control.Width / 2 - Entity.Width / 2,
-                        control.Location.Y + control.Height / 2 - Entity.Height / 2);
+                    // Centres the notice on the owner: for an owner at X=100 on screen, width 800 and
+                    // a notice width 200, X is 100 + 400 - 100 = 400. A child control's location is
+                    // turned into screen coordinates through its parent.
+                    System.Drawing.Point origin = control.Parent == null ? control.Location : control.Parent.PointToScreen(control.Location);
+                    Entity.Location = new System.Drawing.Point(origin.X + control.Width / 2 - Entity.Width / 2,
+                        origin.Y + control.Height / 2 - Entity.Height / 2);
 
                     // A notice already on screen only gets its text and timeout replaced and is
                     // moved, not shown a second time.
@@ -100,8 +102,9 @@ namespace DaldaVex
                         Entity.Text = txt;
                         Entity.Timeout = timeount;
                         Entity.StartPosition = FormStartPosition.Manual;
-                        Entity.Location = new System.Drawing.Point(control.Location.X + control.Width / 2 - Entity.Width / 2,
-                            control.Location.Y + control.Height / 2 - Entity.Height / 2);
+                        System.Drawing.Point origin = control.Parent == null ? control.Location : control.Parent.PointToScreen(control.Location);
+                        Entity.Location = new System.Drawing.Point(origin.X + control.Width / 2 - Entity.Width / 2,
+                            origin.Y + control.Height / 2 - Entity.Height / 2);
 
                         // ShowDialog blocks here until the notice closes, so the handler below is
                         // attached only after it has gone.

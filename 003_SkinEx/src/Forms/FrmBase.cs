@@ -49,7 +49,7 @@ namespace SkinEx.Forms
             Font = new System.Drawing.Font("微软雅黑", 10F);
             CaptionFont = new System.Drawing.Font("微软雅黑", 10F);
             ControlBox = false;
-            CaptionBackColors = new Color[] { ColorTranslator.FromHtml("238,240,246") };
+            CaptionBackColors = new Color[] { Color.FromArgb(238, 240, 246) };
             BackColor = System.Drawing.Color.White;
             DrawIcon = true;
             DoubleClickMaximized = false;

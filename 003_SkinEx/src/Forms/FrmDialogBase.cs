@@ -48,7 +48,7 @@ namespace SkinEx.Forms
             Font = new System.Drawing.Font("微软雅黑", 10F);
             CaptionFont = new System.Drawing.Font("微软雅黑", 10F);
             ControlBox = true;
-            CaptionBackColors = new Color[] { ColorTranslator.FromHtml("238,240,246") };
+            CaptionBackColors = new Color[] { Color.FromArgb(238, 240, 246) };
             BackColor = System.Drawing.Color.White;
             DrawIcon = true;
             DoubleClickMaximized = false;
