@@ -155,10 +155,9 @@ namespace MYPdfRenderEngine
             string context = string.Empty;
             try
             {
-                string strFilePath = "";
                 // The logType is the file prefix, so "info", "ERROR" or "alert" select the
                 // matching file for today only.
-                strFilePath = Path.Combine(strDicPath, logType + string.Format(@"-{0:yyyy-MM-dd}", DateTime.Now) + ".log");
+                string strFilePath = Path.Combine(strDicPath, logType + string.Format(@"-{0:yyyy-MM-dd}", DateTime.Now) + ".log");
                 //查询这个文件是否存在
                 if (File.Exists(strFilePath))
                 {

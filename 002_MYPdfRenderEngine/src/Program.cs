@@ -1,9 +1,7 @@
-using MYPdfRenderEngine;
 using Newtonsoft.Json;
 using PdfiumPrinter;
 using System;
 using System.Drawing.Printing;
-using static System.Drawing.Printing.PrinterSettings;
 using System.Text;
 
 namespace MYPdfRenderEngine
@@ -21,10 +19,10 @@ namespace MYPdfRenderEngine
                     // The single argument is Base64 of UTF-8 JSON whose fields map onto
                     // MYPrintArg.
                     byte[] bt = Convert.FromBase64String(args[0]);
-                    string filename = Encoding.UTF8.GetString(bt);
-                    Logger.Info("打印机打印参数：" + filename);
+                    string json = Encoding.UTF8.GetString(bt);
+                    Logger.Info("打印机打印参数：" + json);
 
-                    MYPrintArg printArg = JsonConvert.DeserializeObject<MYPrintArg>(filename);
+                    MYPrintArg printArg = JsonConvert.DeserializeObject<MYPrintArg>(json);
 
                     //判断能否先通过文件形式打印出来，如果不能就复制文件，直接拷贝文件对象方式打印
                     string ret = ToPrint(printArg);
@@ -70,9 +68,7 @@ namespace MYPdfRenderEngine
             PrinterSettings printerSettings = new PrinterSettings();
             printerSettings.PrinterName = printerName;
 
-            PaperSizeCollection paperSizes = printerSettings.PaperSizes;
-
-            foreach (PaperSize item in paperSizes)
+            foreach (PaperSize item in printerSettings.PaperSizes)
             {
                 if (item.PaperName == PaperName)
                 {
@@ -97,17 +93,14 @@ namespace MYPdfRenderEngine
                     pdf._fileExt = System.IO.Path.GetExtension(printArg.FileName).ToLower();
                     pdf._pdfFilePath = pdfPath;
 
-                    PdfPrintMode printMode = printArg.PrintMode;
-                    bool isPrintAsImage = printArg.IsPrintAsImage;
-
-                    using (PrintDocument print = pdf.CreatePrintDocument(printMode, isPrintAsImage))
+                    using (PrintDocument print = pdf.CreatePrintDocument(printArg.PrintMode, printArg.IsPrintAsImage))
                     {
                         print.PrinterSettings.PrinterName = printArg.PrinterName;
                         print.PrinterSettings.Collate = true;
                         print.PrinterSettings.Copies = printArg.Copies;
                         // Colour is on only for the exact value 彩色; anything else, including null,
                         // prints in monochrome.
-                        print.DefaultPageSettings.Color = printArg.Color == "彩色" ? true : false;
+                        print.DefaultPageSettings.Color = printArg.Color == "彩色";
                         print.PrinterSettings.FromPage = printArg.FromPage;
                         print.PrinterSettings.ToPage = printArg.ToPage;
                         PaperSize paperSize = GetPaperSizeByName(printArg.PrinterName, printArg.PaperName);
@@ -122,23 +115,18 @@ namespace MYPdfRenderEngine
 
                         if (!string.IsNullOrEmpty(printArg.SourceName))
                         {
-                            string sourceName = printArg.SourceName;
-                            if (!string.IsNullOrEmpty(sourceName))
-                            {
-                                // Sources are read from fresh settings for the named printer; an
-                                // unmatched tray name keeps the default source.
-                                PrinterSettings printerSettings = new PrinterSettings();
-                                printerSettings.PrinterName = printArg.PrinterName;
+                            // Sources are read from fresh settings for the named printer; an
+                            // unmatched tray name keeps the default source.
+                            PrinterSettings printerSettings = new PrinterSettings();
+                            printerSettings.PrinterName = printArg.PrinterName;
 
-                                PaperSourceCollection paperSources = printerSettings.PaperSources;
-                                foreach (PaperSource item in paperSources)
+                            foreach (PaperSource item in printerSettings.PaperSources)
+                            {
+                                if (item.SourceName == printArg.SourceName)
                                 {
-                                    if (item.SourceName == sourceName)
-                                    {
-                                        print.DefaultPageSettings.PaperSource = item;
-                                        Logger.Info(string.Format("将{0}的纸盒设置为{1}", printArg.FileName, sourceName));
-                                        break;
-                                    }
+                                    print.DefaultPageSettings.PaperSource = item;
+                                    Logger.Info(string.Format("将{0}的纸盒设置为{1}", printArg.FileName, printArg.SourceName));
+                                    break;
                                 }
                             }
                         }
