@@ -12,7 +12,7 @@ namespace SkinEx
         /// the source, it returns img itself rather than a copy. If creating or drawing the bitmap
         /// throws, it returns null.
         /// </summary>
-        public static Image CutImage(Image img, int x, int y, int width, int heigth)
+        public static Image CutImage(Image img, int x, int y, int width, int height)
         {
             int dWidth = img.Width;
             int dHeight = img.Height;
@@ -20,13 +20,13 @@ namespace SkinEx
             // Clamps the size to the source edge. For example, on a 40 px wide strip, x = 30 and
             // width 20 becomes width 10.
             if (x + width > dWidth) width = dWidth - x;
-            if (y + heigth > dHeight) heigth = dHeight - y;
+            if (y + height > dHeight) height = dHeight - y;
             try
             {
-                Image newImage = new Bitmap(width, heigth, PixelFormat.Format32bppArgb);
+                Image newImage = new Bitmap(width, height, PixelFormat.Format32bppArgb);
                 using (Graphics gp = Graphics.FromImage(newImage))
                 {
-                    gp.DrawImage(img, new Rectangle(0, 0, width, heigth), new Rectangle(x, y, width, heigth), GraphicsUnit.Pixel);
+                    gp.DrawImage(img, new Rectangle(0, 0, width, height), new Rectangle(x, y, width, height), GraphicsUnit.Pixel);
                 }
                 return newImage;
             }

@@ -108,7 +108,7 @@ namespace SkinEx.Controls
             };
 
             // A 1x15 silver divider between the price button and the window buttons.
-            DuiLabelEx di = new DuiLabelEx { BackColor = Color.Silver, Size = new Size(1, 15), Margin = new Padding(8, 0, 0, 0) };
+            DuiLabelEx divider = new DuiLabelEx { BackColor = Color.Silver, Size = new Size(1, 15), Margin = new Padding(8, 0, 0, 0) };
             min = new DuiPictureBoxEx { Image = min_n, Margin = new Padding(8, 0, 0, 0), Size =  new Size(16, 20), SizeMode = PictureBoxSizeMode.Zoom, ToolTip = "最小化" };         
             min.MouseEnter += (ss, ee) =>
             {
@@ -177,9 +177,9 @@ namespace SkinEx.Controls
             };
             // The order added here fixes the item indexes used by HideMinMaxButton.
             if (ShowButtonModel == 0)
-                listBoxEx1.Items.AddRange(new DuiBaseControl[] { admin, price, di, min, close  });
+                listBoxEx1.Items.AddRange(new DuiBaseControl[] { admin, price, divider, min, close  });
             else if (ShowButtonModel == 1)
-                listBoxEx1.Items.AddRange(new DuiBaseControl[] { admin, price, di, max, close });
+                listBoxEx1.Items.AddRange(new DuiBaseControl[] { admin, price, divider, max, close });
             else
                 listBoxEx1.Items.AddRange(new DuiBaseControl[] { admin, price, close});
         }

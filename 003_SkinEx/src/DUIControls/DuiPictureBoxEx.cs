@@ -12,7 +12,7 @@ namespace SkinEx.DUIControls
     public class DuiPictureBoxEx : DuiPictureBox
     {
         private Image _hoverImage;
-        private Image _nromal;
+        private Image _normalImage;
 
         public new Image HoverImage
         {
@@ -34,11 +34,11 @@ namespace SkinEx.DUIControls
         {
             get
             {
-                return _nromal;
+                return _normalImage;
             }
             set
             {
-                _nromal = value;
+                _normalImage = value;
                 base.Image = value;
             }
         }

@@ -32,7 +32,7 @@ namespace DaldaVex
         /// <summary>
         /// 显示消息，如果control 为null 显示当前应用程序集合中的【0】
         /// </summary>
-        public static void Show(string txt, Control control = null, int timeount = 2)
+        public static void Show(string txt, Control control = null, int timeout = 2)
         {
             // With no owner given, the first open form is used; if none is open the notice is
             // centred on the screen instead.
@@ -46,7 +46,7 @@ namespace DaldaVex
                 control.Invoke(new Action(() =>
                 {
                     Entity.Text = txt;
-                    Entity.Timeout = timeount;
+                    Entity.Timeout = timeout;
                     Entity.StartPosition = FormStartPosition.Manual;
                     Entity.TopMost = true;
 
@@ -72,7 +72,7 @@ namespace DaldaVex
             else
             {
                 Entity.Text = txt;
-                Entity.Timeout = timeount;
+                Entity.Timeout = timeout;
                 Entity.StartPosition = FormStartPosition.CenterScreen;
                 Entity.TopMost = true;
 
@@ -88,7 +88,7 @@ namespace DaldaVex
             entity = null;
         }
 
-        public static void ShowDialog(string txt, Control control = null, int timeount = 2)
+        public static void ShowDialog(string txt, Control control = null, int timeout = 2)
         {
             if (control == null)
                 control = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
@@ -100,7 +100,7 @@ namespace DaldaVex
                     {
                         Entity.TopMost = true;
                         Entity.Text = txt;
-                        Entity.Timeout = timeount;
+                        Entity.Timeout = timeout;
                         Entity.StartPosition = FormStartPosition.Manual;
                         System.Drawing.Point origin = control.Parent == null ? control.Location : control.Parent.PointToScreen(control.Location);
                         Entity.Location = new System.Drawing.Point(origin.X + control.Width / 2 - Entity.Width / 2,
@@ -119,7 +119,7 @@ namespace DaldaVex
             {
                 Entity.TopMost = true;
                 Entity.Text = txt;
-                Entity.Timeout = timeount;
+                Entity.Timeout = timeout;
                 Entity.StartPosition = FormStartPosition.CenterScreen;
 
                 if (!Entity.Visible)
