@@ -46,8 +46,7 @@ namespace SkinEx
                 // The icon image is looked up by the enum member's name, so each member needs a
                 // resource with exactly that name. A missing one yields null and leaves the box
                 // blank.
-                Image image = SkinEx.Properties.Resources.ResourceManager.GetObject(icon.ToString()) as Image;
-                this.pictureBoxEx1.Image = image;
+                this.pictureBoxEx1.Image = SkinEx.Properties.Resources.ResourceManager.GetObject(icon.ToString()) as Image;
 
             }
             else
@@ -130,13 +129,13 @@ namespace SkinEx
                     this.AcceptButton = OkBtn2;
                     break;
                 case MessageBoxButtons.YesNoCancel:
-                    ButtonEx OK3Btn = new ButtonEx()
+                    ButtonEx YesBtn = new ButtonEx()
                     {
                         Text = "是",
                         Size = btnSize,
                         ShowButtonBorder = true,
                     };
-                    ButtonEx OK4Btn = new ButtonEx()
+                    ButtonEx NoBtn = new ButtonEx()
                     {
                         Text = "否",
                         Size = btnSize,
@@ -152,19 +151,19 @@ namespace SkinEx
                     };
                     PanelEx panelEx2 = new PanelEx();
                     this.panelEx3.Controls.Add(panelEx2);
-                    panelEx2.Controls.AddRange(new Control[] { OK3Btn, OK4Btn, CancelBtn2 });
+                    panelEx2.Controls.AddRange(new Control[] { YesBtn, NoBtn, CancelBtn2 });
                     // 3 * 100 = 300 wide, at x = 216 - 150 = 66. The buttons sit at 0, 100 and
                     // 200, and the last ends at 290.
                     panelEx2.Size = new Size(btnSize.Width * panelEx2.Controls.Count + paddingWidth * panelEx2.Controls.Count, btnSize.Height);
                     panelEx2.Location = new Point(this.panelEx3.Width / 2 - panelEx2.Width / 2, this.panelEx3.Height / 2 - panelEx2.Height / 2 - 5);
-                    OK3Btn.Location = new Point(0, 0);
-                    OK4Btn.Location = new Point(btnSize.Width + paddingWidth, 0);
+                    YesBtn.Location = new Point(0, 0);
+                    NoBtn.Location = new Point(btnSize.Width + paddingWidth, 0);
                     CancelBtn2.Location = new Point(btnSize.Width * 2 + paddingWidth * 2, 0);
-                    OK3Btn.Click += (ss, ee) =>
+                    YesBtn.Click += (ss, ee) =>
                     {
                         this.DialogResult = System.Windows.Forms.DialogResult.Yes;
                     };
-                    OK4Btn.Click += (ss, ee) =>
+                    NoBtn.Click += (ss, ee) =>
                     {
                         this.DialogResult = System.Windows.Forms.DialogResult.No;
                     };
@@ -172,7 +171,7 @@ namespace SkinEx
                     {
                         this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
                     };
-                    this.AcceptButton = OK3Btn;
+                    this.AcceptButton = YesBtn;
                     break;
                 case MessageBoxButtons.AbortRetryIgnore:
                 case MessageBoxButtons.RetryCancel:

@@ -21,7 +21,6 @@ namespace SkinEx.Controls
             this.DuiBackgroundRender.BorderColor = Color.DodgerBlue;
             this.Size = new Size(80, 30);
 
-            // The string is read as comma-separated red, green and blue values.
             BaseColor = Color.FromArgb(247, 247, 247);
             ForeColor = Color.Black;
             PressColor = Color.FromArgb(237, 246, 251);
